@@ -1,0 +1,11 @@
+namespace QUADANIX.iSymbolFactoryTools.License
+{
+    public class LicenseParametter
+    {
+        public string SerialKey { get; set; }
+
+        public string Product { get; set; }
+
+        public string ComputerID { get; set; }
+    }
+}

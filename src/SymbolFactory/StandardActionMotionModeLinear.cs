@@ -1,0 +1,47 @@
+using System;
+using System.Drawing;
+using SymbolFactoryDotNet;
+
+namespace QUADANIX.iSymbolFactoryTools.SymbolFactory
+{
+    public class StandardActionMotionModeLinear : StandardActionMotion
+    {
+        readonly double gainX;
+        readonly double offsetX;
+        readonly double gainY;
+        readonly double offsetY;
+
+        public StandardActionMotionModeLinear(StandardControl control, MotionParametter parametter) : base(control, parametter)
+        {
+            this.parametter = parametter;
+            Point startPoint = parametter.StartPoint;
+            Point endPoint = parametter.EndPoint;
+            double yMin = parametter.MinValue;
+            double yMax = parametter.MaxValue;
+            gainX = (endPoint.X - startPoint.X) / (yMax - yMin);
+            offsetX = (startPoint.X * yMax - yMin * endPoint.X) / (yMax - yMin);
+            gainY = (endPoint.Y - startPoint.Y) / (yMax - yMin);
+            offsetY = (startPoint.Y * yMax - yMin * endPoint.Y) / (yMax - yMin);
+        }
+
+        public override void Update(string value)
+        {
+            if (double.TryParse(value, out double tagValue))
+            {
+                if (tagValue > parametter.MaxValue)
+                {
+                    tagValue = parametter.MaxValue;
+                }
+
+                if (tagValue < parametter.MinValue)
+                {
+                    tagValue = parametter.MinValue;
+                }
+
+                double xVal = gainX * tagValue + offsetX;
+                double yVal = gainY * tagValue + offsetY;
+                control.Location = new Point(Convert.ToInt32(xVal), Convert.ToInt32(yVal));
+            }
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using SymbolFactoryDotNet;
+
+namespace QUADANIX.iSymbolFactoryTools.SymbolFactory
+{
+    public class StandardActionMotionModeNone : StandardActionMotion
+    {
+        public StandardActionMotionModeNone(StandardControl control, MotionParametter parametter) : base(control, parametter)
+        {
+        }
+
+        public override void Update(string value)
+        {
+        }
+    }
+}
