@@ -1,3 +1,4 @@
+using QUADANIX.iDriverLib;
 using QUADANIX.ToolExtensions.ExtensionMethods;
 using SymbolFactoryDotNet;
 using System.ComponentModel;
