@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Net.Http;
 
@@ -5,7 +6,8 @@ namespace QUADANIX.iSymbolFactoryTools.License
 {
     public static class LicenseHelper
     {
-        const string REQUEST_URI = "http://203.0.113.10/license/api/license?serialkey={0}&product={1}&computerid={2}";
+        const string LICENSE_SERVER = "http://203.0.113.10";
+        const string REQUEST_URI = "/license/api/license?serialkey={0}&product={1}&computerid={2}";
         const string LICENSE_FOLDER_PATH = @"C:\Program Files\CalreZa";
         const string LICENSE_FOLDER_PATH_x86 = @"C:\Program Files (x86)\ATPro";
 
@@ -38,7 +40,8 @@ namespace QUADANIX.iSymbolFactoryTools.License
             {
                 using (HttpClient httpClient = new HttpClient())
                 {
-                    string requestUri = string.Format(REQUEST_URI, parametter.SerialKey, parametter.Product, parametter.ComputerID);
+                    string server = Environment.GetEnvironmentVariable("LICENSE_SERVER") ?? LICENSE_SERVER;
+                    string requestUri = string.Format(server + REQUEST_URI, parametter.SerialKey, parametter.Product, parametter.ComputerID);
                     var res = httpClient.GetStringAsync(requestUri);
                     res.Wait(10000);
                     return !res.IsCompleted
