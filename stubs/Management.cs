@@ -16,10 +16,12 @@ namespace System.Management
         public ManagementObjectCollection GetInstances()
         {
             return new ManagementObjectCollection(NetworkInterface.GetAllNetworkInterfaces()
-                .Where(nic => nic.NetworkInterfaceType != NetworkInterfaceType.Loopback && nic.GetPhysicalAddress().GetAddressBytes().Length > 0)
-                .Select(nic => new ManagementObject(new Dictionary<string, object> {
-                    ["IPEnabled"] = nic.OperationalStatus == OperationalStatus.Up && nic.Supports(NetworkInterfaceComponent.IPv4),
-                    ["MacAddress"] = string.Join(":", nic.GetPhysicalAddress().GetAddressBytes().Select(b => b.ToString("X2")))
+                .Where(nic => nic.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+                .Select(nic => new { nic, mac = nic.GetPhysicalAddress().GetAddressBytes() })
+                .Where(adapter => adapter.mac.Length > 0)
+                .Select(adapter => new ManagementObject(new Dictionary<string, object> {
+                    ["IPEnabled"] = adapter.nic.OperationalStatus == OperationalStatus.Up && adapter.nic.Supports(NetworkInterfaceComponent.IPv4),
+                    ["MacAddress"] = string.Join(":", adapter.mac.Select(b => b.ToString("X2")))
                 })).ToList());
         }
     }
