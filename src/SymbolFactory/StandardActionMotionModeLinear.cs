@@ -13,15 +13,14 @@ namespace QUADANIX.iSymbolFactoryTools.SymbolFactory
 
         public StandardActionMotionModeLinear(StandardControl control, MotionParametter parametter) : base(control, parametter)
         {
-            this.parametter = parametter;
             Point startPoint = parametter.StartPoint;
             Point endPoint = parametter.EndPoint;
-            double yMin = parametter.MinValue;
-            double yMax = parametter.MaxValue;
-            gainX = (endPoint.X - startPoint.X) / (yMax - yMin);
-            offsetX = (startPoint.X * yMax - yMin * endPoint.X) / (yMax - yMin);
-            gainY = (endPoint.Y - startPoint.Y) / (yMax - yMin);
-            offsetY = (startPoint.Y * yMax - yMin * endPoint.Y) / (yMax - yMin);
+            double minValue = parametter.MinValue;
+            double maxValue = parametter.MaxValue;
+            gainX = (endPoint.X - startPoint.X) / (maxValue - minValue);
+            offsetX = (startPoint.X * maxValue - minValue * endPoint.X) / (maxValue - minValue);
+            gainY = (endPoint.Y - startPoint.Y) / (maxValue - minValue);
+            offsetY = (startPoint.Y * maxValue - minValue * endPoint.Y) / (maxValue - minValue);
         }
 
         public override void Update(string value)
