@@ -1,16 +1,16 @@
 namespace QUADANIX.iSymbolFactoryTools.SymbolFactory
 {
     /// <summary>
-    /// Defines how bar/sectional control will move.
+    /// Defines how the symbol moves with its tag's value.
     /// </summary>
     public enum MotionMode
     {
         /// <summary>
-        /// Non motion mode.
+        /// No motion.
         /// </summary>
         None,
         /// <summary>
-        /// Make the control's level move gradually.
+        /// Move the symbol along the line from its start position to EndPoint as the value goes from MinValue to MaxValue.
         /// </summary>
         Linear,
     }
